@@ -1691,10 +1691,10 @@ public class Read_and_Write : MonoBehaviour
                                 {
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
-                                        // change_w keeps only the last pixel whose marker was
-                                        // hidden in this call. Only that one entry is flagged
-                                        // below.
+                                        // Each pixel whose marker is hidden is flagged painted
+                                        // in Data_list; change_w keeps the last of them.
                                         change_w = one[i];
+                                        Flag_Painted(one[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -1788,6 +1788,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = two[i];
+                                        Flag_Painted(two[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -1872,6 +1873,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = three[i];
+                                        Flag_Painted(three[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -1957,6 +1959,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = four[i];
+                                        Flag_Painted(four[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2045,6 +2048,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = five[i];
+                                        Flag_Painted(five[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2130,6 +2134,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = six[i];
+                                        Flag_Painted(six[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2216,6 +2221,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = seven[i];
+                                        Flag_Painted(seven[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2300,6 +2306,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = eight[i];
+                                        Flag_Painted(eight[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2384,6 +2391,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = nine[i];
+                                        Flag_Painted(nine[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2467,6 +2475,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = ten[i];
+                                        Flag_Painted(ten[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2554,6 +2563,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = eleven[i];
+                                        Flag_Painted(eleven[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2641,6 +2651,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = twelve[i];
+                                        Flag_Painted(twelve[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2725,6 +2736,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = thirteen[i];
+                                        Flag_Painted(thirteen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2809,6 +2821,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = fourteen[i];
+                                        Flag_Painted(fourteen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2893,6 +2906,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = fifteen[i];
+                                        Flag_Painted(fifteen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -2978,6 +2992,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = sixteen[i];
+                                        Flag_Painted(sixteen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -3064,6 +3079,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = seventeen[i];
+                                        Flag_Painted(seventeen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -3148,6 +3164,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = eighteen[i];
+                                        Flag_Painted(eighteen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -3232,6 +3249,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = ninteen[i];
+                                        Flag_Painted(ninteen[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -3316,6 +3334,7 @@ public class Read_and_Write : MonoBehaviour
                                     if (Mathf.Approximately(transform.GetChild(z).gameObject.transform.position.y, Mouse_down_pos.y))
                                     {
                                         change_w = twenty[i];
+                                        Flag_Painted(twenty[i]);
                                         transform.GetChild(z).gameObject.SetActive(false);
                                     }
                                 }
@@ -3364,6 +3383,14 @@ public class Read_and_Write : MonoBehaviour
         }
     }
 
+
+    /// <summary>
+    /// Flags the Data_list entry of a pixel whose number marker was just hidden as painted.
+    /// </summary>
+    void Flag_Painted(Vector3 pixel)
+    {
+        Data_list[Data_list.IndexOf(new Vector4(pixel.x, pixel.y, pixel.z, 0))] = new Vector4(pixel.x, pixel.y, pixel.z, 1);
+    }
 
     /// <summary>
     /// Shows an interstitial ad, then points the camera at the first pixel of the selected colour

@@ -1,0 +1,4 @@
+public static class CreateUIScenes
+{
+    public static void Register() { }
+}
