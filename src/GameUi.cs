@@ -363,6 +363,7 @@ public class GameUi : MonoBehaviour
     }
     public void CallRateUs()
     {
+        rateUsPanel.SetActive(true);
     }
     public void RateUs()
     {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 using LitJson;
 
 
@@ -39,7 +40,7 @@ public class Manager : MonoBehaviour {
 
     public void ReloadMainMenuCanvas()
     {
-        
-        
+        SceneManager.LoadScene(0);
+        mainMenuCanvas.transform.GetChild(0).gameObject.SetActive(true);
     }
 }

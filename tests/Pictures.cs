@@ -12,7 +12,7 @@ public static class Pictures
     {
         ['#'] = Color.black, ['.'] = Color.white, ['r'] = new Color(1, 0, 0), ['b'] = new Color(0, 0, 1),
         ['g'] = new Color(0, 1, 0), ['d'] = new Color(200 / 255f, 0, 0), ['w'] = new Color(230 / 255f, 230 / 255f, 230 / 255f),
-        ['l'] = new Color(200 / 255f, 200 / 255f, 200 / 255f), ['G'] = Color.grey, ['h'] = new Color(0, 128 / 255f, 0),
+        ['l'] = new Color(200 / 255f, 200 / 255f, 200 / 255f), ['B'] = new Color(0, 0, 253 / 255f), ['E'] = new Color(0, 252 / 255f, 0), ['G'] = Color.grey, ['h'] = new Color(0, 128 / 255f, 0),
     };
 
     /// <summary>Rows top first, one character a pixel.</summary>
