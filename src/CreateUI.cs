@@ -965,6 +965,10 @@ public class CreateUI : MonoBehaviour
             {
                 PlayerPrefs.SetInt("PicOfDay", picOfDayIndex);
             }
+            if (isServerRefresh)
+            {
+                StartCoroutine(RefreshDailyTab());
+            }
         }
         else
         {
@@ -1211,13 +1215,13 @@ public class CreateUI : MonoBehaviour
 
 
 
-                if (k < coloredSprites3.Length)
+                if (content3.transform.childCount - 1 - k < coloredSprites3.Length)
                 {
 
                     content3.transform.GetChild(k).gameObject.transform.GetChild(0).GetComponentInChildren<Image>().sprite = grayScaleSprites3[(content3.transform.childCount - 1) - k];
                     int index = content3.transform.childCount - 1 - k;
 
-                    content3.transform.GetChild(k).gameObject.transform.GetChild(0).GetComponentInChildren<Image>().GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index));
+                    content3.transform.GetChild(k).gameObject.GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index));
                 }
                 else
                 {
