@@ -105,6 +105,10 @@ public class CreateUITests : IDisposable
         Assert.Equal(Rows(Grey), Shown(levels[0]));
         Assert.Equal(Rows(Grey), Saved("99.png"));
         Assert.Single(Player.Find("No Picture"));
+        Run("click Rate\nclick More Games");
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details", output.ToString());
+        Assert.Contains("OpenURL https://play.google.com/store/apps/developer", output.ToString());
+        Assert.Equal(1, PlayerPrefs.GetInt("rateus"));
     }
 
     [Fact]
