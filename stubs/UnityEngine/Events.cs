@@ -16,7 +16,6 @@ namespace UnityEngine.Events
         List<UnityAction> m_Calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => m_Calls.Add(call);
-        public void RemoveAllListeners() => m_Calls.Clear();
 
         public void Invoke()
         {

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -34,7 +34,6 @@ namespace UnityEngine
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int index) => touches[index];
         public static bool GetKey(KeyCode key) => keys.Contains(key);
-        public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseHeld && !mouseWasHeld;
         public static bool GetMouseButtonUp(int button) => button == 0 && !mouseHeld && mouseWasHeld;
 
@@ -179,7 +178,6 @@ namespace UnityEngine
         }
 
         public bool isDone => m_Task.IsCompleted;
-        public string error => m_Task.IsFaulted ? m_Task.Exception.InnerException.Message : null;
         byte[] bytes => m_Task.IsCompletedSuccessfully ? m_Task.Result : new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
 
