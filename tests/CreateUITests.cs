@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Pictures;
 
 public class CreateUITests : IDisposable
 {
@@ -50,11 +51,6 @@ public class CreateUITests : IDisposable
     {
         Console.SetOut(console);
         Environment.SetEnvironmentVariable("OFFLINE", null);
-    }
-
-    static void Run(string commands)
-    {
-        foreach (string c in commands.Split('\n')) Player.Command(c);
     }
 
     static void Menu()

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Pictures;
 
 public class HomeTests : IDisposable
 {
@@ -31,11 +32,6 @@ public class HomeTests : IDisposable
     }
 
     public void Dispose() => Console.SetOut(console);
-
-    static void Run(string commands)
-    {
-        foreach (string c in commands.Split('\n')) Player.Command(c);
-    }
 
     static void Start() => Run("wait 2");
 

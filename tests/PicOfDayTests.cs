@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Pictures;
 
 public class PicOfDayTests : IDisposable
 {
@@ -57,11 +58,6 @@ public class PicOfDayTests : IDisposable
         Console.SetOut(console);
         Environment.SetEnvironmentVariable("http_proxy", null);
         Environment.SetEnvironmentVariable("OFFLINE", null);
-    }
-
-    static void Run(string commands)
-    {
-        foreach (string c in commands.Split('\n')) Player.Command(c);
     }
 
     static void Daily()

@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Test pictures written as PNG into temporary Resources and persistentData folders.
+/// Test pictures written as PNG into temporary Resources and persistentData folders, and the player's commands.
 /// </summary>
 public static class Pictures
 {
@@ -58,6 +58,12 @@ public static class Pictures
             s += "\n";
         }
         return s;
+    }
+
+    /// <summary>Player commands, one a line.</summary>
+    public static void Run(string commands)
+    {
+        foreach (string c in commands.Split('\n')) Player.Command(c);
     }
 
     public static string TempFolder()
