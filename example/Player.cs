@@ -79,13 +79,15 @@ public static class Player
                 Frame();
                 break;
             case "pinch":
-                // Two fingers either side of the centre, their distance shrinking by D in this frame.
+                // Two fingers either side of the centre, their distance shrinking by D in this frame; they lift in the next.
                 float d = F(1), before = 300 + Mathf.Max(0, d), after = before - d;
                 Vector2 centre = new Vector2(Screen.width / 2f, Screen.height / 2f), half = new Vector2(1, 0);
                 Input.SetTouches(
                     new Touch { fingerId = 0, position = centre - half * (after / 2), deltaPosition = half * ((before - after) / 2), phase = TouchPhase.Moved },
                     new Touch { fingerId = 1, position = centre + half * (after / 2), deltaPosition = half * ((after - before) / 2), phase = TouchPhase.Moved });
                 Engine.Frame();
+                held = false;
+                Frame();
                 break;
             case "key":
                 KeyCode key = Enum.Parse<KeyCode>(w[1]);

@@ -1300,7 +1300,10 @@ public class CreateUI : MonoBehaviour
 
 
            
-            StartCoroutine(UpdateDailyImage(updatedButton));
+            if (PlayerPrefs.GetInt("daily") == 1)
+            {
+                StartCoroutine(UpdateDailyImage(updatedButton));
+            }
         }
     }
 

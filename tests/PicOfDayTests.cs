@@ -127,10 +127,13 @@ public class PicOfDayTests : IDisposable
         Assert.All(GameUi.o.tiles, t => Assert.False(t.isColored));
     }
 
-    [Fact]
-    public void RefreshAddsTheButtonOfAPictureAddedToTheServer()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void RefreshAddsTheButtonOfAPictureAddedToTheServer(bool dailyOpened)
     {
-        Daily();
+        if (dailyOpened) Daily();
+        else { Player.Start("CreateUI"); Run("wait 1"); }
         Pictures.Write(server, "c", "bb", "b.");
         Pictures.Write(server, "c-grey", "ll", "l.");
         Run("click Refresh\nwait 1");
