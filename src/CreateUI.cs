@@ -219,6 +219,64 @@ public class CreateUI : MonoBehaviour
                 inst.GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index)); ;
             }
         }
+        else if (PlayerPrefs.GetInt("Images") == 2 && one)
+        {
+            content.sizeDelta = new Vector2(content.sizeDelta.x, 67 * 160 + 75);
+            positionToCreate.y = positionToCreate.y - 10;
+            for (int i = 100; i < 200; i++)
+            {
+                if (i % 3 == 0)
+                {
+                    positionToCreate.y = positionToCreate.y - 160;
+                    positionToCreate.x = -160;
+
+                }
+                else if (i % 3 == 1)
+                {
+                    positionToCreate.x = 0;
+                }
+                else
+                {
+                    positionToCreate.x = 160;
+                }
+                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                inst.transform.SetParent(content.transform);
+                inst.GetComponent<RectTransform>().localPosition = positionToCreate;
+                inst.transform.localScale = Vector3.one;
+                inst.transform.GetChild(0).GetComponent<Image>().sprite = grayScaleSprites[i];
+                int index = i;
+                inst.GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index));
+            }
+        }
+        else if (PlayerPrefs.GetInt("Images") == 3 && one)
+        {
+            content.sizeDelta = new Vector2(content.sizeDelta.x, 100 * 160 + 75);
+            positionToCreate.y = positionToCreate.y - 10;
+            for (int i = 200; i < 300; i++)
+            {
+                if (i % 3 == 0)
+                {
+                    positionToCreate.y = positionToCreate.y - 160;
+                    positionToCreate.x = -160;
+
+                }
+                else if (i % 3 == 1)
+                {
+                    positionToCreate.x = 0;
+                }
+                else
+                {
+                    positionToCreate.x = 160;
+                }
+                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                inst.transform.SetParent(content.transform);
+                inst.GetComponent<RectTransform>().localPosition = positionToCreate;
+                inst.transform.localScale = Vector3.one;
+                inst.transform.GetChild(0).GetComponent<Image>().sprite = grayScaleSprites[i];
+                int index = i;
+                inst.GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index));
+            }
+        }
         else if (PlayerPrefs.GetInt("animals") == 1 && two)
         {
             print("animalssssss");
@@ -944,14 +1002,23 @@ public class CreateUI : MonoBehaviour
                 
             yield return www;
 
-            LitJson.JsonData data = LitJson.JsonMapper.ToObject(www.text);
+            LitJson.JsonData data;
+            try
+            {
+                data = LitJson.JsonMapper.ToObject(www.text);
+            }
+            catch (LitJson.JsonException)
+            {
+                data = new LitJson.JsonData();
+            }
+            // A failed request or an answer that is not the list keeps the saved server pictures, as offline.
+            int count = data.IsArray ? data.Count : PlayerPrefs.GetInt("AvailableServerImages");
 
+            newimagedata.grayScaleImagesUrl = new string[count];
+            newimagedata.coloredImagesUrl = new string[count];
+            newimagedata.isImgPicOfDay = new bool[count];
 
-            newimagedata.grayScaleImagesUrl = new string[data.Count];
-            newimagedata.coloredImagesUrl = new string[data.Count];
-            newimagedata.isImgPicOfDay = new bool[data.Count];
-
-            for (int i = 0; i < data.Count; i++)
+            for (int i = 0; data.IsArray && i < count; i++)
             {
                 newimagedata.grayScaleImagesUrl[i] = data[i]["grey_pic"].ToString();
                 newimagedata.coloredImagesUrl[i] = data[i]["pic"].ToString();
@@ -1000,6 +1067,11 @@ public class CreateUI : MonoBehaviour
         {
             WWW coloredUrl = new WWW(newimagedata.coloredImagesUrl[imageIndex]);
             yield return coloredUrl;
+            // A failed download is neither kept nor saved, so the next start asks for it again.
+            if (!string.IsNullOrEmpty(coloredUrl.error))
+            {
+                yield break;
+            }
 
 
             loadingColoredImage[imageIndex] = Sprite.Create(coloredUrl.texture, new Rect(0, 0, coloredUrl.texture.width, coloredUrl.texture.height), new Vector2(0, 0));
@@ -1042,6 +1114,10 @@ public class CreateUI : MonoBehaviour
         {
             WWW grayScaleUrl = new WWW(newimagedata.grayScaleImagesUrl[imageIndex]);
             yield return grayScaleUrl;
+            if (!string.IsNullOrEmpty(grayScaleUrl.error))
+            {
+                yield break;
+            }
 
 
             loadingGrayScaleImage[imageIndex] = Sprite.Create(grayScaleUrl.texture, new Rect(0, 0, grayScaleUrl.texture.width, grayScaleUrl.texture.height), new Vector2(0, 0));
@@ -1127,8 +1203,10 @@ public class CreateUI : MonoBehaviour
         {
             picOfDayTab.transform.GetChild(0).transform.GetChild(0).GetComponent<Image>().sprite = loadingPicOfDay;
             picOfDayTab.transform.GetChild(0).transform.GetChild(0).GetComponent<Image>().enabled = true;
+            picOfDayTab.transform.GetChild(0).gameObject.transform.GetChild(0).GetComponent<Button>().onClick.RemoveAllListeners();
             picOfDayTab.transform.GetChild(0).gameObject.transform.GetChild(0).GetComponent<Button>().onClick.AddListener(() => PlayPicOfDay());
 
+            picOfDayTab.transform.GetChild(1).gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
             picOfDayTab.transform.GetChild(1).gameObject.GetComponent<Button>().onClick.AddListener(() => PlayPicOfDay());
         }
     }
@@ -1149,10 +1227,10 @@ public class CreateUI : MonoBehaviour
         {
             StartCoroutine(loadingPicOfDayTab());
         }
-        else if (dailyGrayScale.Length == newimagedata.coloredImagesUrl.Length)
+        else if (PlayerPrefs.GetInt("PicOfDay") < dailyGrayScale.Length)
         {
             print("dailygrayscale Length");
-            if (dailyColored.Length == newimagedata.coloredImagesUrl.Length)
+            if (PlayerPrefs.GetInt("PicOfDay") < dailyColored.Length)
             {
                 print("Coloredscale Length");
                 if (dailyGrayScale[PlayerPrefs.GetInt("PicOfDay")] == null)

@@ -48,7 +48,7 @@ public class Home : MonoBehaviour
         }
         else
         {
-            transform.GetChild(0).gameObject.SetActive(true);
+            o.transform.GetChild(0).gameObject.SetActive(true);
             Destroy(gameObject);
         }
         Loading_panel.SetActive(true);

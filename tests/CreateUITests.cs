@@ -28,7 +28,7 @@ public class CreateUITests : IDisposable
                 File.WriteAllBytes(Path.Combine(folder, g, i + "-" + i + ".png"), grey);
             }
         }
-        Set("Topcoloredimages", "Topgrayscaleimages", 0, 100);
+        Set("Topcoloredimages", "Topgrayscaleimages", 0, 300);
         Set("coloredimages1", "grayscaleimages1", 300, 500);
         Set("coloredimages2", "grayscaleimages2", 600, 700);
         Set("Dailyimages", "Dailygrayscaleimages", 0, 100);
@@ -111,6 +111,11 @@ public class CreateUITests : IDisposable
     public void EachTabListsAndLoadsItsOwnPicturesAndScrollingLoadsTheNextHundred()
     {
         Menu();
+        Run("scroll content 6000\nwait 1");
+        Assert.Equal(200, CreateUI.o.content.childCount);
+        Run("scroll content 11000\nwait 1");
+        Assert.Equal(300, CreateUI.o.content.childCount);
+        Assert.True(File.Exists(Path.Combine(data, "299.png")));
         Run("click Animals\nwait 1");
         Assert.Equal(100, CreateUI.o.content1.childCount);
         Assert.Empty(Player.Find("content"));
@@ -126,6 +131,8 @@ public class CreateUITests : IDisposable
         Assert.True(File.Exists(Path.Combine(data, "99newdaily.png")));
         Run("click Level(Clone) 0\nwait 0.2");
         Assert.Equal(99, Manager.o.levelNo);
+        Run("click Back\nwait 0.2\nclick Top\nclick Level(Clone) 250\nwait 0.2");
+        Assert.Equal(250, Manager.o.levelNo);
     }
 
     [Fact]

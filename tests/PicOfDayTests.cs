@@ -146,17 +146,69 @@ public class PicOfDayTests : IDisposable
         Assert.Equal(Rows("bb", "b."), Pictures.Rows(Manager.o.coloredImage.texture));
     }
 
-    [Fact]
-    public void TheNextStartOfflineStillListsTheSavedServerPictures()
+    /// <summary>A port on this machine where nothing listens, or where every request gets a page that is not the list.</summary>
+    static int NoList(bool answers)
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        if (!answers) listener.Stop();
+        else new Thread(() =>
+        {
+            while (true)
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    new StreamReader(client.GetStream()).ReadLine();
+                    byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 13\r\nConnection: close\r\n\r\n<html></html>");
+                    client.GetStream().Write(page, 0, page.Length);
+                }
+        }) { IsBackground = true }.Start();
+        return port;
+    }
+
+    [Theory]
+    [InlineData("offline")]
+    [InlineData("server down")]
+    [InlineData("not the list")]
+    public void TheNextStartWithoutTheListStillListsTheSavedServerPictures(string start)
     {
         Daily();
-        Environment.SetEnvironmentVariable("OFFLINE", "1");
+        if (start == "offline") Environment.SetEnvironmentVariable("OFFLINE", "1");
+        else Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + NoList(start == "not the list"));
         Daily();
         Assert.Equal(102, CreateUI.o.content3.childCount);
         Assert.True(Shown(1).enabled);
         Assert.Equal(Rows(AGrey), Pictures.Rows(Shown(1).sprite.texture));
         Assert.Equal(Rows(BGrey), Pictures.Rows(DayPicture.sprite.texture));
         Run("click Level(Clone) 1\nwait 0.2");
+        Assert.Equal(100, Manager.o.levelNo);
+        Assert.Equal(Rows(A), Pictures.Rows(Manager.o.coloredImage.texture));
+    }
+
+    [Fact]
+    public void AFailedDownloadIsNotSavedAndTheNextStartAsksForItAgain()
+    {
+        Player.Start("CreateUI");
+        Run("wait 1");
+        File.Delete(Path.Combine(server, "a.png"));
+        File.Delete(Path.Combine(server, "a-grey.png"));
+        Run("click Daily\nwait 1");
+        Assert.False(File.Exists(Path.Combine(data, "0dailyColored.png")));
+        Assert.False(File.Exists(Path.Combine(data, "100newdaily.png")));
+        Pictures.Write(server, "a", A);
+        Pictures.Write(server, "a-grey", AGrey);
+        Daily();
+        Assert.Equal(Rows(A), Saved("0dailyColored.png"));
+        Assert.Equal(Rows(AGrey), Saved("100newdaily.png"));
+    }
+
+    [Fact]
+    public void AfterARefreshWithAPictureGoneThePictureOfTheDayStillOpens()
+    {
+        Daily();
+        File.Delete(Path.Combine(server, "b.png"));
+        Run("click Refresh\nwait 1\nclick Play Day\nwait 1");
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(100, Manager.o.levelNo);
         Assert.Equal(Rows(A), Pictures.Rows(Manager.o.coloredImage.texture));
     }

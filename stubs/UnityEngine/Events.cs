@@ -17,6 +17,9 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => m_Calls.Add(call);
 
+        /// <summary>Removes the calls added with AddListener (the player wires no inspector calls where the scripts call this).</summary>
+        public void RemoveAllListeners() => m_Calls.Clear();
+
         public void Invoke()
         {
             foreach (UnityAction call in m_Calls.ToArray()) call();

@@ -181,6 +181,9 @@ namespace UnityEngine
         byte[] bytes => m_Task.IsCompletedSuccessfully ? m_Task.Result : new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
 
+        /// <summary>Why the download failed; null while it runs and when it worked.</summary>
+        public string error => m_Task.IsFaulted ? m_Task.Exception.InnerException.Message : null;
+
         /// <summary>A new texture of the downloaded image each time it is read.</summary>
         public Texture2D texture
         {
