@@ -219,40 +219,13 @@ public class CreateUI : MonoBehaviour
                 inst.GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index)); ;
             }
         }
-        else if (PlayerPrefs.GetInt("Images") == 2 && one)
+        else if (PlayerPrefs.GetInt("Images") > 1 && one)
         {
-            content.sizeDelta = new Vector2(content.sizeDelta.x, 67 * 160 + 75);
+            // Images 2 and 3: the second and the third hundred, each making the list longer.
+            int first = (PlayerPrefs.GetInt("Images") - 1) * 100;
+            content.sizeDelta = new Vector2(content.sizeDelta.x, (first == 100 ? 67 : 100) * 160 + 75);
             positionToCreate.y = positionToCreate.y - 10;
-            for (int i = 100; i < 200; i++)
-            {
-                if (i % 3 == 0)
-                {
-                    positionToCreate.y = positionToCreate.y - 160;
-                    positionToCreate.x = -160;
-
-                }
-                else if (i % 3 == 1)
-                {
-                    positionToCreate.x = 0;
-                }
-                else
-                {
-                    positionToCreate.x = 160;
-                }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
-                inst.transform.SetParent(content.transform);
-                inst.GetComponent<RectTransform>().localPosition = positionToCreate;
-                inst.transform.localScale = Vector3.one;
-                inst.transform.GetChild(0).GetComponent<Image>().sprite = grayScaleSprites[i];
-                int index = i;
-                inst.GetComponentInChildren<Button>().onClick.AddListener(() => PlayLevel(index));
-            }
-        }
-        else if (PlayerPrefs.GetInt("Images") == 3 && one)
-        {
-            content.sizeDelta = new Vector2(content.sizeDelta.x, 100 * 160 + 75);
-            positionToCreate.y = positionToCreate.y - 10;
-            for (int i = 200; i < 300; i++)
+            for (int i = first; i < first + 100; i++)
             {
                 if (i % 3 == 0)
                 {
