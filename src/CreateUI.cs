@@ -210,7 +210,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -241,7 +241,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -273,7 +273,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content1.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -302,7 +302,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content1.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -332,7 +332,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content1.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -364,7 +364,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content2.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -393,7 +393,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content2.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -423,7 +423,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content2.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -455,7 +455,7 @@ public class CreateUI : MonoBehaviour
                 {
                     positionToCreate.x = 160;
                 }
-                GameObject inst = (GameObject)Instantiate(buttonPrefab);
+                GameObject inst = Instantiate(buttonPrefab);
                 inst.transform.SetParent(content3.transform);
                 inst.GetComponent<RectTransform>().localPosition = positionToCreate;
                 inst.transform.localScale = Vector3.one;
@@ -1255,7 +1255,7 @@ public class CreateUI : MonoBehaviour
             {
                 positionToCreate.x = 160;
             }
-            GameObject inst = (GameObject)Instantiate(buttonPrefab);
+            GameObject inst = Instantiate(buttonPrefab);
             inst.transform.SetParent(content3.transform);
             inst.GetComponent<RectTransform>().localPosition = positionToCreate;
             inst.transform.localScale = Vector3.one;
